@@ -9,6 +9,19 @@ namespace InstallTool
         private const int NVIDIA_ID = 0x10de;
         private const int AMD_ID = 0x1002;
 
+        static void Main()
+        {
+            var ids = "";
+            foreach (var gpu in new ManagementObjectSearcher("SELECT PNPDeviceID FROM Win32_VideoController").Get())
+                ids += gpu["PNPDeviceID"];
+            if (ids.Contains($"VEN_{NVIDIA_ID:X4}"))
+                WriteRegistry(NVIDIA_ID);
+            else if (ids.Contains($"VEN_{AMD_ID:X4}"))
+                WriteRegistry(AMD_ID);
+            else
+                Console.WriteLine("No NVIDIA or AMD GPU found");
+        }
+
         private static void WriteRegistry(int value)
         {
             var path = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\WUDF\Services\ParsecVDA\Parameters";
